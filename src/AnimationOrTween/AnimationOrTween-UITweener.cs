@@ -1,0 +1,46 @@
+using UnityEngine;
+using AnimationOrTween;
+
+
+namespace AnimationOrTween {
+public enum Direction {
+    /// <summary>
+    /// Values are signed so a direction can be multiplied into a tween's play step.
+    /// </summary>
+    Reverse = -1,
+    Toggle = 0,
+    Forward = 1,
+}
+
+public enum DisableCondition {
+    DisableAfterReverse = -1,
+    DoNotDisable = 0,
+    DisableAfterForward = 1,
+}
+
+public enum EnableCondition {
+    DoNothing = 0,
+    EnableThenPlay = 1,
+}
+
+/// <summary>
+/// Input events that can start a tween; values are numbered and may be stored by number, so don't
+/// reorder them.
+/// </summary>
+public enum Trigger {
+	OnClick = 0,
+	OnHover = 1,
+	OnPress = 2,
+	OnHoverTrue = 3,
+	OnHoverFalse = 4,
+	OnPressTrue = 5,
+	OnPressFalse = 6,
+	OnActivate = 7,
+	OnActivateTrue = 8,
+	OnActivateFalse = 9,
+	OnDoubleClick = 10,
+	OnSelect = 11,
+	OnSelectTrue = 12,
+	OnSelectFalse = 13,
+}
+}
