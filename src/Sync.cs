@@ -40,9 +40,7 @@ public class Sync : MonoBehaviour {
 					{
 							if(i != min[0] && command[i].audio.isPlaying)
 							{
-						// PlayScheduled takes an absolute DSP time, so passing a clip position in
-						// seconds gives no alignment to that position.
-						command[i].audio.PlayScheduled(minTime[0]);
+						command[i].audio.time = minTime[0];
 							}
 						
 					}
