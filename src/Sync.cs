@@ -16,31 +16,30 @@ public class Sync : MonoBehaviour {
 			{
 				clicker = true;
 				gameObject.GetComponent<UIButton>().normalSprite = "but_on";
-				GameObject Content = gameObject.transform.parent.gameObject.transform.parent.gameObject;
+				GameObject Content = transform.parent.parent.gameObject;
 				print(Content.name);
-				audiobutt[] command = Content.GetComponentsInChildren<audiobutt>();	
+				audiobutt[] loops = Content.GetComponentsInChildren<audiobutt>();	
 				{
 					// Starts at 7 seconds, so a loop counts only if its time is below that; if
-					// none is, min[0] stays 0 and index 0 is skipped.
-					float[] minTime = new float[1];
-					minTime[0] = 7f;
-					int[] min = new int[1];
-					for(int i = 0; i < command.Length; i++)
+					// none is, earliest stays 0 and index 0 is skipped.
+					float minTime = 7f;
+					int earliest = 0;
+					for(int i = 0; i < loops.Length; i++)
 					{
-						if(command[i].audio.isPlaying)
+						if(loops[i].audio.isPlaying)
 						{
-							if(command[i].audio.time < minTime[0])
+							if(loops[i].audio.time < minTime)
 							{
-								minTime[0] = command[i].audio.time;
-								min[0] = i;
+								minTime = loops[i].audio.time;
+								earliest = i;
 							}
 						}
 					}
-					for(int i = 0; i < command.Length; i++)
+					for(int i = 0; i < loops.Length; i++)
 					{
-							if(i != min[0] && command[i].audio.isPlaying)
+							if(i != earliest && loops[i].audio.isPlaying)
 							{
-						command[i].audio.time = minTime[0];
+						loops[i].audio.time = minTime;
 							}
 						
 					}
