@@ -3,7 +3,7 @@ using UnityEngine;
 public class Activ : MonoBehaviour {
 
 	public bool clicker;
-	bool clic;
+	bool colliderWasEnabled;
 	// Use this for initialization
 	void Start () {
 	
@@ -17,24 +17,24 @@ public class Activ : MonoBehaviour {
 	{
 		if (isDown) {
 			GameObject Levels =transform.parent.parent.gameObject;
-			audiobutt[] audioLevels = Levels.GetComponentsInChildren<audiobutt> ();
+			audiobutt[] loops = Levels.GetComponentsInChildren<audiobutt> ();
 			GameObject AudioOk = transform.GetChild (2).gameObject;
 			
 			AudioOk.SetActive (true);
 			if (!clicker) {
 				clicker = true;
 				gameObject.GetComponent<UIButton> ().normalSprite = "but_on";
-				for (int i=0; i<audioLevels.Length; i++)
+				for (int i=0; i<loops.Length; i++)
 				
 					{
-						clic = audioLevels [i].collider.enabled;
-						GameObject coord2 = audioLevels [i].transform.GetChild (1).gameObject;
-						if (!audioLevels [i].collider.enabled) {
+						colliderWasEnabled = loops [i].collider.enabled;
+						GameObject controls = loops [i].transform.GetChild (1).gameObject;
+						if (!loops [i].collider.enabled) {
 						
-							coord2.SetActive (false);
-							audioLevels [i].collider.enabled = false;
+							controls.SetActive (false);
+							loops [i].collider.enabled = false;
 						}
-						audioLevels [i].collider.enabled = false;
+						loops [i].collider.enabled = false;
 					}
 			}
 		}
@@ -42,7 +42,7 @@ public class Activ : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		GameObject Levels =transform.parent.parent.gameObject;
-		audiobutt[] audioLevels = Levels.GetComponentsInChildren<audiobutt> ();
+		audiobutt[] loops = Levels.GetComponentsInChildren<audiobutt> ();
 		GameObject AudioOk = transform.GetChild (2).gameObject;
 
 		// Escape first undoes the toggle; only an Escape with the toggle off quits the
@@ -54,14 +54,14 @@ public class Activ : MonoBehaviour {
 				
 				
 				gameObject.GetComponent<UIButton> ().normalSprite = "but_off";
-				for (int i=0; i<audioLevels.Length; i++)
+				for (int i=0; i<loops.Length; i++)
 					
 				{
-					GameObject coord2 = audioLevels [i].transform.GetChild (1).gameObject;
-					if(!clic)
-						coord2.SetActive (true);
+					GameObject controls = loops [i].transform.GetChild (1).gameObject;
+					if(!colliderWasEnabled)
+						controls.SetActive (true);
 					
-					audioLevels [i].collider.enabled = true;
+					loops [i].collider.enabled = true;
 					
 				}
 			} else

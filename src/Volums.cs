@@ -10,21 +10,21 @@ public class Volums : MonoBehaviour {
 	private void OnPress (bool isDown)
 	{
 		if (isDown) {
-			GameObject Content = gameObject.transform.parent.gameObject.transform.parent.gameObject;
-			audiobutt[] command = Content.GetComponentsInChildren<audiobutt>();
+			GameObject Content = transform.parent.parent.gameObject;
+			audiobutt[] loops = Content.GetComponentsInChildren<audiobutt>();
 			if (clicker == true)
 			{
 				clicker = false;
 				gameObject.GetComponent<UIButton>().normalSprite = "but_off";
 				
-				for(int i = 0; i < command.Length; i++)
+				for(int i = 0; i < loops.Length; i++)
 				{
 					// Each audiobutt needs at least two children; the second holds its volume
 					// controls.
-					GameObject child = command[i].transform.GetChild(1).gameObject;
+					GameObject child = loops[i].transform.GetChild(1).gameObject;
 					// The loop's collider is disabled while controls are shown, so presses reach
 					// the controls instead of starting or stopping the loop.
-					command[i].collider.enabled = true;
+					loops[i].collider.enabled = true;
 					child.SetActive(false);							
 				}
 			}
@@ -32,10 +32,10 @@ public class Volums : MonoBehaviour {
 			{
 				clicker = true;
 				gameObject.GetComponent<UIButton>().normalSprite = "but_on";
-				for(int i = 0; i < command.Length; i++)
+				for(int i = 0; i < loops.Length; i++)
 				{
-					GameObject child = command[i].transform.GetChild(1).gameObject;
-					command[i].collider.enabled = false;
+					GameObject child = loops[i].transform.GetChild(1).gameObject;
+					loops[i].collider.enabled = false;
 					child.SetActive(true);							
 				}
 			}
