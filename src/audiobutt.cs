@@ -5,7 +5,6 @@ using UnityEngine;
 /// </summary>
 public class audiobutt : MonoBehaviour {
 	public bool click;
-	private string tmp;
 	public	UIPopupList list;
 	
 	private void OnPress (bool isDown)

@@ -1,7 +1,3 @@
-using UnityEngine;
-using AnimationOrTween;
-
-
 namespace AnimationOrTween {
 public enum Direction {
     /// <summary>
